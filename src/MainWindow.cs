@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.Net;
 using System.Windows;
 using Newtonsoft.Json;
@@ -10,10 +11,7 @@ namespace RateApp
     /// </summary>
     public partial class MainWindow : Window
     {
-        /// <summary>
-        /// Each currency suffix is appended to this, so it must keep its trailing ampersand.
-        /// </summary>
-        private string _defaultUri = "https://www1.oanda.com/rates/api/v2/rates/spot.json?api_key=YOUR_API_KEY&";
+        private string _defaultUri = ConfigurationManager.AppSettings["RatesUri"];
         private string _dollarsUri = "base=USD&quote=KZT";
         private string _roublesUri = "base=RUB&quote=KZT";
         private string _eurosUri = "base=EUR&quote=KZT";
