@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Net;
@@ -35,40 +36,47 @@ namespace RateApp
 
         /// <summary>
         /// Downloads run synchronously on the UI thread, so the window stalls until all five
-        /// return; any network or parse error escapes the handler.
+        /// return; a network or parse error is shown in a message box before the grid is reset.
         /// </summary>
         private void Refresh(object sender, RoutedEventArgs e)
         {
-            using (WebClient wc = new WebClient())
+            try
             {
-                string resultRoubles = wc.DownloadString(_defaultUri + _roublesUri);
-                string resultDollar =  wc.DownloadString(_defaultUri + _dollarsUri);
-                string resultEuros =  wc.DownloadString(_defaultUri + _eurosUri);
-                string resultHryvnia =  wc.DownloadString(_defaultUri + _hryvniaUri);
-                string resultYuan =  wc.DownloadString(_defaultUri + _yuanUri);
-                // Each response is parsed three times; an empty or missing Quotes list throws here
-                // before any later row updates.
-                _currencies[0].MidRate = JsonConvert.DeserializeObject<RootObject>(resultRoubles).Quotes[0].MidRate;
-                _currencies[0].MaxRate = JsonConvert.DeserializeObject<RootObject>(resultRoubles).Quotes[0].MaxRate;
-                _currencies[0].MinRate = JsonConvert.DeserializeObject<RootObject>(resultRoubles).Quotes[0].MinRate;
-                _currencies[1].MidRate = JsonConvert.DeserializeObject<RootObject>(resultDollar).Quotes[0].MidRate;
-                _currencies[1].MaxRate = JsonConvert.DeserializeObject<RootObject>(resultDollar).Quotes[0].MaxRate;
-                _currencies[1].MinRate = JsonConvert.DeserializeObject<RootObject>(resultDollar).Quotes[0].MinRate;
-                _currencies[2].MidRate = JsonConvert.DeserializeObject<RootObject>(resultEuros).Quotes[0].MidRate;
-                _currencies[2].MaxRate =  JsonConvert.DeserializeObject<RootObject>(resultEuros).Quotes[0].MaxRate;
-                _currencies[2].MinRate = JsonConvert.DeserializeObject<RootObject>(resultEuros).Quotes[0].MinRate;
-                _currencies[3].MidRate = JsonConvert.DeserializeObject<RootObject>(resultHryvnia).Quotes[0].MidRate;
-                _currencies[3].MaxRate = JsonConvert.DeserializeObject<RootObject>(resultHryvnia).Quotes[0].MaxRate;
-                _currencies[3].MinRate = JsonConvert.DeserializeObject<RootObject>(resultHryvnia).Quotes[0].MinRate;
-                _currencies[4].MidRate = JsonConvert.DeserializeObject<RootObject>(resultYuan).Quotes[0].MidRate;
-                _currencies[4].MaxRate = JsonConvert.DeserializeObject<RootObject>(resultYuan).Quotes[0].MaxRate;
-                _currencies[4].MinRate = JsonConvert.DeserializeObject<RootObject>(resultYuan).Quotes[0].MinRate;
+                using (WebClient wc = new WebClient())
+                {
+                    string resultRoubles = wc.DownloadString(_defaultUri + _roublesUri);
+                    string resultDollar =  wc.DownloadString(_defaultUri + _dollarsUri);
+                    string resultEuros =  wc.DownloadString(_defaultUri + _eurosUri);
+                    string resultHryvnia =  wc.DownloadString(_defaultUri + _hryvniaUri);
+                    string resultYuan =  wc.DownloadString(_defaultUri + _yuanUri);
+                    // Each response is parsed three times; an empty or missing Quotes list throws here
+                    // before any later row updates.
+                    _currencies[0].MidRate = JsonConvert.DeserializeObject<RootObject>(resultRoubles).Quotes[0].MidRate;
+                    _currencies[0].MaxRate = JsonConvert.DeserializeObject<RootObject>(resultRoubles).Quotes[0].MaxRate;
+                    _currencies[0].MinRate = JsonConvert.DeserializeObject<RootObject>(resultRoubles).Quotes[0].MinRate;
+                    _currencies[1].MidRate = JsonConvert.DeserializeObject<RootObject>(resultDollar).Quotes[0].MidRate;
+                    _currencies[1].MaxRate = JsonConvert.DeserializeObject<RootObject>(resultDollar).Quotes[0].MaxRate;
+                    _currencies[1].MinRate = JsonConvert.DeserializeObject<RootObject>(resultDollar).Quotes[0].MinRate;
+                    _currencies[2].MidRate = JsonConvert.DeserializeObject<RootObject>(resultEuros).Quotes[0].MidRate;
+                    _currencies[2].MaxRate =  JsonConvert.DeserializeObject<RootObject>(resultEuros).Quotes[0].MaxRate;
+                    _currencies[2].MinRate = JsonConvert.DeserializeObject<RootObject>(resultEuros).Quotes[0].MinRate;
+                    _currencies[3].MidRate = JsonConvert.DeserializeObject<RootObject>(resultHryvnia).Quotes[0].MidRate;
+                    _currencies[3].MaxRate = JsonConvert.DeserializeObject<RootObject>(resultHryvnia).Quotes[0].MaxRate;
+                    _currencies[3].MinRate = JsonConvert.DeserializeObject<RootObject>(resultHryvnia).Quotes[0].MinRate;
+                    _currencies[4].MidRate = JsonConvert.DeserializeObject<RootObject>(resultYuan).Quotes[0].MidRate;
+                    _currencies[4].MaxRate = JsonConvert.DeserializeObject<RootObject>(resultYuan).Quotes[0].MaxRate;
+                    _currencies[4].MinRate = JsonConvert.DeserializeObject<RootObject>(resultYuan).Quotes[0].MinRate;
 
-                // Quote raises no change notifications, so the source is reset to make the grid
-                // re-read the mutated rows; assigning the same list again alone would not refresh
-                // it.
-                dataGrid.ItemsSource = null;
-                dataGrid.ItemsSource = _currencies;
+                    // Quote raises no change notifications, so the source is reset to make the grid
+                    // re-read the mutated rows; assigning the same list again alone would not refresh
+                    // it.
+                    dataGrid.ItemsSource = null;
+                    dataGrid.ItemsSource = _currencies;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "RateApp", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
     }
