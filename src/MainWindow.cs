@@ -36,7 +36,8 @@ namespace RateApp
 
         /// <summary>
         /// Downloads run synchronously on the UI thread, so the window stalls until all five
-        /// return; a network or parse error is shown in a message box before the grid is reset.
+        /// return; a network or parse error is shown in a message box and ends the refresh before
+        /// the grid is reset.
         /// </summary>
         private void Refresh(object sender, RoutedEventArgs e)
         {
